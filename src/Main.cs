@@ -39,7 +39,7 @@ public class Main : MonoBehaviour {
     private float randomAnswerTimer;
     public float randomAnswerTime = 3f;
 
-    private Boolean isFailPlayed;
+    private bool isFailPlayed;
 
 
     void Awake () {
